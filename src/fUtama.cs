@@ -75,7 +75,7 @@ namespace HJDeviceController
         /// </summary>
         private void fUtama_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.Shift && e.Alt && e.Control && e.KeyValue == 13 && btnStart.Enabled)
+            if (e.Shift && e.Alt && e.Control && e.KeyCode == Keys.Enter && btnStart.Enabled)
             {
                 var vSetting = new fSetting();
                 vSetting.ShowDialog();
@@ -245,6 +245,7 @@ namespace HJDeviceController
             try
             {
                 vws.Stop();
+                spMT.Close();
 
                 niTray.Icon = Resources.statusdisconnect;
 

@@ -60,7 +60,7 @@ namespace HJDeviceController.Classes
                 {
                     if (!adadata)
                     {
-                        prnstr += string.Format("N\nR0,0\nD{2}\nA32,16,0,4,1,1,N,\"{0}\"\nB32,50,0,1,2,2,32,N,\"{1}\"\nA48,90,0,2,1,1,N,\"{1}\"\nX16,0,3,19,3\nX16,157,3,19,160\n", itm.nmbarang, itm.barcode, CConfig.Darkness);
+                        prnstr += string.Format("N\nR0,0\nD{2}\n{3}\nA32,16,0,4,1,1,N,\"{0}\"\nB32,50,0,1,2,2,32,N,\"{1}\"\nA48,90,0,2,1,1,N,\"{1}\"\nX16,0,3,19,3\nX16,157,3,19,160\n", itm.nmbarang, itm.barcode, CConfig.Darkness, CConfig.ArahCetak == "Bawah" ? "ZB" : "ZT");
                         adadata = true;
                     }
                     else

@@ -1,0 +1,32 @@
+namespace HJDeviceController.Properties {
+    
+    
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
+    internal class Resources {
+        
+        private static global::System.Resources.ResourceManager resourceMan;
+        
+        internal static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(resourceMan, null)) {
+                    resourceMan = new global::System.Resources.ResourceManager("HJDeviceController.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+        
+        internal static global::System.Drawing.Icon statusconnect {
+            get {
+                return ((global::System.Drawing.Icon)(ResourceManager.GetObject("statusconnect")));
+            }
+        }
+        
+        internal static global::System.Drawing.Icon statusdisconnect {
+            get {
+                return ((global::System.Drawing.Icon)(ResourceManager.GetObject("statusdisconnect")));
+            }
+        }
+    }
+}
