@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
-using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
