@@ -1,4 +1,3 @@
-using HJDeviceController.Classes;
 using System;
 using System.Diagnostics;
 using System.Text;

@@ -1,5 +1,3 @@
-using System.Drawing.Printing;
-
 namespace HJDeviceController.Classes
 {
     public class EscPos
