@@ -5,7 +5,7 @@ namespace HJDeviceController.Classes
         private string tBuffer;
         public EscPos Init()
         {
-            tBuffer = string.Format("\x1B@");
+            tBuffer = "\x1B@";
             return this;
         }
         public EscPos LineSpacing(int pzSpace)
@@ -16,7 +16,7 @@ namespace HJDeviceController.Classes
 
         public EscPos ResetLineSpacing()
         {
-            tBuffer += string.Format("\u001B2");
+            tBuffer += "\u001B2";
             return this;
         }
         public EscPos Justify(int pzJustify)
