@@ -31,12 +31,12 @@ namespace HJDeviceController
         }
 
         /// <summary>
-        /// Unless IsExit is set, closing only hides the form to the tray and the service keeps
-        /// running.
+        /// Unless IsExit is set, a close by the user only hides the form to the tray and the service
+        /// keeps running; a logoff or shutdown closes it.
         /// </summary>
         private void fUtama_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (!IsExit)
+            if (!IsExit && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
                 
@@ -99,12 +99,12 @@ namespace HJDeviceController
 
         private void btnUpdate_Click(object sender, EventArgs e)
         {
-            // Only enabled sections are written. The int casts need CetakSetting to have bound the
-            // lists already, because SelectedValue stays null until then.
+            // Only enabled sections are written. A list with nothing selected (before CetakSetting
+            // binds it, or when the saved value is not one of its items) keeps the saved value.
             if (CConfig.PrinterPOSEnable)
             {
                 CConfig.PrinterPOS = cbPrinter1.Text;
-                CConfig.Kolom = (int)cbKolom.SelectedValue;
+                CConfig.Kolom = (int?)cbKolom.SelectedValue ?? CConfig.Kolom;
                 CConfig.TinggiLabel = (int)nudTinggiLabel.Value;
             }
 
@@ -118,7 +118,7 @@ namespace HJDeviceController
             if (CConfig.COMPortEnable)
             {
                 CConfig.COMPort = cbCOMPort.Text;
-                CConfig.Baudrate = (int)cbBaudrate.SelectedValue;
+                CConfig.Baudrate = (int?)cbBaudrate.SelectedValue ?? CConfig.Baudrate;
             }
 
             CConfig.Save();
@@ -218,8 +218,7 @@ namespace HJDeviceController
                 cbCOMPort.Enabled = false;
                 cbBaudrate.Enabled = false;
 
-                // If the port fails to open, the error is swallowed and the controls are still
-                // locked as if it opened.
+                // If the port fails to open, the error is shown and the rest keeps running.
                 try
                 {
                     spMT.PortName = CConfig.COMPort;
@@ -228,8 +227,9 @@ namespace HJDeviceController
                     spMT.NewLine = "\r\n";
                     spMT.Open();
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
@@ -300,6 +300,7 @@ namespace HJDeviceController
                 // The value name is the form caption. It is rewritten on every load with the
                 // current executable path.
                 rk.SetValue(Text, Assembly.GetEntryAssembly().Location);
+                rk.Close();
             }
         }
         #endregion

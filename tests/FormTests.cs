@@ -42,7 +42,8 @@ namespace HJDeviceController.Tests
         public void StartServesFromTheTrayAndWritesAutorun()
         {
             StoredSettings(() => { });
-            RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run");
+            const string run = @"Software\Microsoft\Windows\CurrentVersion\Run";
+            Registry.CurrentUser.CreateSubKey(run).Close();
 
             WithMainForm(form =>
             {
@@ -50,7 +51,7 @@ namespace HJDeviceController.Tests
                 Assert.NotNull(Field<NotifyIcon>(form, "niTray").Icon);
                 Assert.Equal(Pong, Send(Url, Ping));
                 Assert.False(Field<Button>(form, "btnUpdate").Enabled);
-                Assert.Equal(Assembly.GetEntryAssembly().Location, run.GetValue(form.Text));
+                Assert.Equal(Assembly.GetEntryAssembly().Location, Registry.CurrentUser.OpenSubKey(run).GetValue(form.Text));
             });
         }
 
@@ -63,7 +64,6 @@ namespace HJDeviceController.Tests
                 CConfig.TinggiLabel = 20;
                 CConfig.ArahCetak = "Bawah";
                 CConfig.Darkness = 3;
-                CConfig.COMPortEnable = true;
                 CConfig.Baudrate = 38400;
             });
 
@@ -104,7 +104,7 @@ namespace HJDeviceController.Tests
         [Fact]
         public void UpdateWritesTheShownValues()
         {
-            StoredSettings(() => { });
+            StoredSettings(() => CConfig.Baudrate = 115200);
 
             WithMainForm(form =>
             {
@@ -114,6 +114,8 @@ namespace HJDeviceController.Tests
                 Field<NumericUpDown>(form, "nudTinggiLabel").Value = 24;
                 Field<ComboBox>(form, "cbArahCetak").Text = "Bawah";
                 Field<NumericUpDown>(form, "nudDarkness").Value = 5;
+                // The sections dialog has turned the serial port on; the saved rate is not in its list.
+                CConfig.COMPortEnable = true;
                 Click(form, "btnUpdate");
             });
 
@@ -123,6 +125,7 @@ namespace HJDeviceController.Tests
             Assert.Equal(24, CConfig.TinggiLabel);
             Assert.Equal("Bawah", CConfig.ArahCetak);
             Assert.Equal(5, CConfig.Darkness);
+            Assert.Equal(115200, CConfig.Baudrate);
         }
 
         [Fact]
@@ -197,6 +200,24 @@ namespace HJDeviceController.Tests
                     Assert.Contains(ptyB, openFiles());
                     Assert.DoesNotContain(ptyA, openFiles());
                     Assert.Contains("speed 38400 baud", Run("stty", $"-F {ptyB}"));
+
+                    Click(form, "btnStop");
+                    CConfig.COMPort = $"{dir}/ttyS-missing";
+                    Form shown = null;
+                    var timer = new Timer { Interval = 50 };
+                    timer.Tick += (s, e) =>
+                    {
+                        shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+                        if (shown != null)
+                        {
+                            timer.Stop();
+                            shown.Close();
+                        }
+                    };
+                    timer.Start();
+                    Click(form, "btnStart");
+                    Assert.Equal(form.Text, shown?.Text);
+                    Assert.Equal(Pong, Send(Url, Ping));
                 });
             }
             finally
@@ -213,6 +234,9 @@ namespace HJDeviceController.Tests
             WithMainForm(form =>
             {
                 ShowSettings(form);
+                var logoff = new FormClosingEventArgs(CloseReason.WindowsShutDown, false);
+                typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { logoff });
+                Assert.False(logoff.Cancel);
                 form.Close();
                 Assert.False(form.IsDisposed);
                 Assert.False(form.Visible);

@@ -39,7 +39,7 @@ namespace HJDeviceController.Classes
             using (EventLog eventLog = new EventLog("HJDeviceController"))
             {
                 eventLog.Source = "HJDeviceController";
-                eventLog.WriteEntry(e.Message, EventLogEntryType.Information);
+                eventLog.WriteEntry(e.Message, EventLogEntryType.Error);
             }
         }
 
@@ -178,6 +178,13 @@ namespace HJDeviceController.Classes
                     }
 
                 }
+            }
+            if (!adadata)
+            {
+                // An empty receipt prints nothing, as an empty label list does.
+                pzCmd.param1 = "OK";
+                Send(JsonSerializer.Serialize<CWsCommand>(pzCmd));
+                return;
             }
             pos.WriteLine("----------------------------------------".Substring(0, kolom));
             if ((firstdata.discountpglb > 0) || (firstdata.discounthglb > 0))
